@@ -48,11 +48,11 @@ static class Play
 		return Running;
 	}
 
-	// The game's own way to change scene; the new scene's Start has run when this returns.
+	// The game's own way to change scene; the new scene's Start and first GUI have run when this returns.
 	public static void Load(string scene)
 	{
 		Application.LoadLevel(scene);
-		Running.Wait(0.04f);
+		Running.Wait(0.06f);
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
 
@@ -80,4 +80,18 @@ static class Play
 		for (int i = 0; i < seconds / Player.Step && Application.loadedLevelName != scene; i++) Running.Wait(Player.Step);
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
+}
+
+static class Levels
+{
+	// A level loaded as the game loads it, its card tapped away, and play begun.
+	public static void StartLevel(string scene)
+	{
+		Play.Load(scene);
+		Play.TapWorld(0, -2f);
+		Play.Running.Wait(0.6f);
+		Assert.True(menuScript.menuInstance.isLevelPlay);
+	}
+
+	public static int Loads(string scene) { return Play.Out.ToString().Split('\n').Count(l => l == "scene " + scene); }
 }
