@@ -1,7 +1,7 @@
 /*
  * Set by SaveLoad on its BinaryFormatter so that a save written by another build of the game still
  * loads: each type name in the file is bound to the type of that name in the running game assembly,
- * whatever assembly version the file names.
+ * whatever assembly the file names.
  */
 using System;
 using System.Reflection;

@@ -1,0 +1,228 @@
+// Jobs 19-25: currents, ice, moving things, the chase levels, the black swan, the bonus levels and
+// the splash effect.
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+using static Levels;
+using static Play;
+
+public class WorldTests
+{
+	static Vector2 Velocity(string name) { return Find(name).GetComponent<Rigidbody2D>().velocity; }
+
+	[Fact]
+	public void CurrentsPushTheSwanDriftingCygnetsIceAndLeaves()
+	{
+		Game game = Start();
+		StartLevel("level_2-1");
+		Find("swan").transform.position = new Vector3(-2f, -2.5f, 0);
+		game.Wait(1f);
+		Assert.True(Velocity("swan").x > 0.5f);
+		Assert.True(Velocity("cygnet_1").x > 0.1f);
+		Assert.Contains(Player.Objects, o => o.name == "current_leaf(Clone)" && o.GetComponent<Rigidbody>().velocity.x != 0);
+		StartLevel("level_3-11");
+		game.Wait(1f);
+		Assert.True(Velocity("ice").x > 0.1f);
+	}
+
+	[Fact]
+	public void PausingCurrentStopsAndRestarts()
+	{
+		Game game = Start();
+		Load("level_2-10");
+		BoxCollider2D current = Find("current").GetComponent<BoxCollider2D>();
+		Assert.True(menuScript.menuInstance.isCur2Move && current.enabled);
+		game.Wait(3.1f);
+		Assert.False(menuScript.menuInstance.isCur2Move || current.enabled);
+		game.Wait(3f);
+		Assert.True(menuScript.menuInstance.isCur2Move && current.enabled);
+	}
+
+	[Fact]
+	public void FastSwanBreaksTheIceAndASlowOneDoesNot()
+	{
+		Game game = Start();
+		StartLevel("level_3-1");
+		TapWorld(-4.9f, -1.4f);
+		game.Wait(3f);
+		Assert.True(Find("swan").transform.position.x > -2.3f);
+		Assert.False(menuScript.menuInstance.isBroken1);
+		Assert.True(Find("ice_edge").activeInHierarchy);
+		StartLevel("level_3-1");
+		Quaternion piece = Find("ice_piece").transform.rotation;
+		TapWorld(-4.2f, 0);
+		game.Wait(0.5f);
+		Assert.True(menuScript.menuInstance.isBroken1);
+		Assert.True(Find("ice").GetComponent<SpriteRenderer>().color.a < 1f);
+		Assert.DoesNotContain(Player.Objects, o => o.name == "ice_edge" && o.activeInHierarchy);
+		Assert.NotEqual(piece.eulerAngles, Find("ice_piece").transform.rotation.eulerAngles);
+		game.Wait(2f);
+		Assert.DoesNotContain(Player.Objects, o => o.name == "ice");
+	}
+
+	[Fact]
+	public void BrokenIceSetsTheRockItHeldMoving()
+	{
+		Game game = Start();
+		StartLevel("level_3-14");
+		game.Wait(1f);
+		Assert.Equal(new Vector3(0, 2.5f, 0), Find("rock").transform.position);
+		TapWorld(-4.2f, 0);
+		game.Wait(1f);
+		Assert.True(Find("rock").transform.position.y < 2f);
+	}
+
+	[Fact]
+	public void RocksShuttleAndMovingCygnetsSwimUntilCaught()
+	{
+		Game game = Start();
+		Load("level_1-16");
+		game.Wait(1.94f);
+		Assert.Equal(-2.5f, Find("rock").transform.position.y, 2);
+		game.Wait(2f);
+		Assert.Equal(2.5f, Find("rock").transform.position.y, 2);
+		StartLevel("level_1-6");
+		GameObject mover = Find("cygnet_2");
+		game.Wait(0.5f);
+		Assert.NotEqual(0f, mover.transform.position.y);
+		Find("swan").transform.position = mover.transform.position;
+		game.Wait(0.1f);
+		Assert.Equal("1", mover.tag);
+		Assert.False(mover.GetComponent<goalScript>().enabled);
+		Assert.Null(mover.GetComponent<Rigidbody2D>());
+	}
+
+	[Fact]
+	public void GoldenCygnetIsCaughtAsGold()
+	{
+		Start();
+		StartLevel("level_1-15");
+		TapWorld(-4.2f, 0);
+		Running.Wait(2f);
+		Assert.True(Find("cygnet_1").GetComponent<followScript>().isCaught);
+		Assert.True(levelScript.levelInstance.isGold1Caught);
+	}
+
+	[Fact]
+	public void ChaseLevelStreamsObstaclesThenTheBossCygnetSwimsFreeAndIsFound()
+	{
+		Game game = Start();
+		Load("menu");
+		StartLevel("level_1-20");
+		TapWorld(-3.5f, -1.9f);
+		GameObject aodh = Find("cygnet_1");
+		game.Wait(15f);
+		Assert.True(aodh.transform.position.x > 15f);
+		Assert.Contains(Player.Objects, o => o.name.StartsWith("rock") && o.name.EndsWith("(Clone)"));
+		Assert.Contains(Player.Objects, o => o.name.StartsWith("plant") && o.name.EndsWith("(Clone)"));
+		Assert.False(aodh.GetComponent<menuPlayerScript>().enabled);
+		game.Wait(28f);
+		Assert.False(playerScript.isDead);
+		Assert.True(aodh.GetComponent<menuPlayerScript>().enabled);
+		for (int wait = 0; wait < 300 && aodh.transform.position.x > 4f; wait++) game.Wait(0.1f);
+		Assert.True(aodh.transform.position.x < 4f);
+		Find("swan").transform.position = aodh.transform.position;
+		game.Wait(5f);
+		Assert.Contains("Aodh found!\n\nCongratulations,\nyou are one step closer\nto finding your stepmother", Gui);
+		Assert.True(Printed("log achievement reported ACHIEVEMENT_ID_6"));
+	}
+
+	[Fact]
+	public void BlackSwanChasesLosesALifeOnEachObstacleAndDiesAtNone()
+	{
+		Game game = Start();
+		Load("menu");
+		StartLevel("level_3-20");
+		GameObject boss = Find("black_swan");
+		game.Wait(1f);
+		Assert.True(boss.GetComponent<Rigidbody2D>().velocity.x < -1f);
+		Vector3 rock = Find("rock_upper").transform.position;
+		for (int life = 5; life >= 0; life--)
+		{
+			boss.transform.position = rock;
+			game.Wait(0.1f);
+			Assert.Equal(Color.red, Find("black_swan_body").GetComponent<SpriteRenderer>().material.color);
+			for (int frame = 0; frame < 50; frame++)
+			{
+				boss.transform.position = new Vector3(3, -3, 0);
+				game.Wait(Player.Step);
+			}
+			if (life > 0) Assert.Equal(life, Find("boss_health").transform.localScale.y, 1);
+		}
+		Assert.True(Printed("log achievement reported ACHIEVEMENT_ID_8"));
+		WaitForScene("story");
+		Assert.Equal(18, levelScript.storyCounter);
+	}
+
+	[Fact]
+	public void TouchingTheBlackSwanKillsTheSwan()
+	{
+		Game game = Start();
+		StartLevel("level_3-20");
+		Find("swan").transform.position = Find("black_swan").transform.position;
+		game.Wait(0.1f);
+		Assert.True(playerScript.isDead);
+		game.Wait(6f);
+		Assert.Equal(2, Loads("level_3-20"));
+	}
+
+	// bonus_1 with all but one cygnet swum into the level box; the last one caught or lost.
+	static void BonusEnd(bool lastCaught)
+	{
+		StartLevel("bonus_1");
+		Vector3 box = Find("levelBox").transform.position;
+		for (int i = 1; i < 8; i++)
+		{
+			Find("cygnet_" + i).transform.position = box;
+			Running.Wait(0.04f);
+		}
+		Assert.Equal(7, menuScript.menuInstance.bonusNum);
+		Find(lastCaught ? "swan" : "cygnet_8").transform.position = lastCaught ? Find("cygnet_8").transform.position : box;
+		Running.Wait(0.1f);
+	}
+
+	[Fact]
+	public void BonusLevelEndsWhenCaughtAndLostMakeAllCompleteOnACatch()
+	{
+		Start();
+		BonusEnd(true);
+		Assert.True(menuScript.menuInstance.bonOver);
+		Running.Wait(4f);
+		Assert.True(menuScript.menuInstance.isLevelOver);
+		Assert.Equal(8, levelScript.levelInstance.bestCyg[61]);
+	}
+
+	[Fact]
+	public void BonusLevelRestartsWhenTheLastCygnetIsLost()
+	{
+		Start();
+		BonusEnd(false);
+		Assert.True(playerScript.isDead);
+		Running.Wait(6f);
+		Assert.Equal(2, Loads("bonus_1"));
+	}
+
+	[Fact]
+	public void BonusRippleKeepsPushingAfterTheSwan()
+	{
+		Start();
+		StartLevel("bonus_2");
+		TapWorld(-4.2f, 0);
+		Running.Wait(0.3f);
+		Assert.True(GameObject.FindWithTag("ripple").GetComponent<CircleCollider2D>().enabled);
+		Assert.True(Velocity("swan").x > 1f);
+	}
+
+	[Fact]
+	public void SplashShowsAtItsPlaceForItsLifetime()
+	{
+		Game game = Start();
+		SpecialEffectsHelper.Instance.Splash(new Vector2(1f, 2f));
+		Assert.Equal(new Vector3(1f, 2f, 0), Find("splash(Clone)").transform.position);
+		game.Wait(0.9f);
+		Assert.NotNull(Find("splash(Clone)"));
+		game.Wait(0.2f);
+		Assert.DoesNotContain(Player.Objects, o => o.name == "splash(Clone)");
+	}
+}
