@@ -6,24 +6,12 @@ public class iceCollScript : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D coll) { // a fast enough swan smashes the sheet.
 		if (coll.tag == "Player" && coll.rigidbody2D.velocity.magnitude >= breakSpeed) {
-			if (tag == "ice1") {
-				menuScript.menuInstance.isBroken1 = true;
-			}
-			if (tag == "ice2") {
-				menuScript.menuInstance.isBroken2 = true;
-			}
-			if (tag == "ice3") {
-				menuScript.menuInstance.isBroken3 = true;
-			}
-			if (tag == "ice4") {
-				menuScript.menuInstance.isBroken4 = true;
-			}
-			if (tag == "ice5") {
-				menuScript.menuInstance.isBroken5 = true;
-			}
-			if (tag == "ice6") {
-				menuScript.menuInstance.isBroken6 = true;
-			}
+			if (tag == "ice1") menuScript.menuInstance.isBroken1 = true;
+			if (tag == "ice2") menuScript.menuInstance.isBroken2 = true;
+			if (tag == "ice3") menuScript.menuInstance.isBroken3 = true;
+			if (tag == "ice4") menuScript.menuInstance.isBroken4 = true;
+			if (tag == "ice5") menuScript.menuInstance.isBroken5 = true;
+			if (tag == "ice6") menuScript.menuInstance.isBroken6 = true;
 		}
 	}
 

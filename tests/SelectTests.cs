@@ -200,6 +200,6 @@ static class Ribbons
 	// How many of a tile's ribbons show.
 	public static int RibbonsShown(this GameObject tile)
 	{
-		return Enumerable.Range(0, tile.transform.childCount).Count(i => tile.transform.GetChild(i).gameObject.activeInHierarchy);
+		return new[] { "ribbon_red", "ribbon_green", "ribbon_blue" }.Count(name => tile.transform.Find(name)?.gameObject.activeInHierarchy == true);
 	}
 }

@@ -2,7 +2,7 @@
 // screen size, the data path and the touches; Application's calls go to the player loop.
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public enum KeyCode { None, Escape }
 
