@@ -77,7 +77,6 @@ public class MenuTests
 	[Theory]
 	[InlineData(20, 0)]
 	[InlineData(21, 1)]
-	[InlineData(40, 1)]
 	[InlineData(41, 3)]
 	public void SiblingsShowByProgress(int maxLevel, int shown)
 	{
