@@ -125,7 +125,7 @@ namespace Host
 			{
 				menu.redRib = ribbonRed; menu.greenRib = ribbonGreen; menu.blueRib = ribbonBlue;
 				if (scene.StartsWith("tutorial_")) Tutorial(scene);
-				else Level(menu, Player.Scenes.IndexOf(scene) - 10, scene);
+				else Level(menu, Player.Scenes.IndexOf(scene) - 10);
 			}
 		}
 
@@ -267,7 +267,8 @@ namespace Host
 			}
 		}
 
-		void Level(menuScript menu, int n, string scene)
+		// A level by its number: its index in the build list less 10.
+		void Level(menuScript menu, int n)
 		{
 			GameObject swan = PlaySet(-3.5f, 0);
 			GameObject rock = Rock(Sprite("rock", 0, 2.5f, "fail"));
