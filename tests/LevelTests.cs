@@ -83,8 +83,8 @@ public class LevelTests
 	{
 		Game game = Start();
 		StartLevel("level_1-1");
-		TapWorld(-4.2f, 0);
-		game.Wait(5f);
+		CatchAllOnLevelOne();
+		game.Wait(2f);
 		Assert.Contains("Well done\nAll cygnets found!\n\nred ribbon earned", Gui);
 		Assert.Contains("level\nselect", Gui);
 		Assert.Contains("REPLAY\n", Gui);

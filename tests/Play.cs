@@ -93,5 +93,13 @@ static class Levels
 		Assert.True(menuScript.menuInstance.isLevelPlay);
 	}
 
+	// On level 1-1 in play: a push from just behind the swan to its one cygnet, to the level's end.
+	public static void CatchAllOnLevelOne()
+	{
+		Play.TapWorld(-4.2f, 0);
+		Play.Running.Wait(3f);
+		Assert.True(menuScript.menuInstance.isLevelOver);
+	}
+
 	public static int Loads(string scene) { return Play.Out.ToString().Split('\n').Count(l => l == "scene " + scene); }
 }

@@ -11,19 +11,12 @@ using static Play;
 
 public class SaveTests
 {
-	static void PlayLevelOne()
-	{
-		StartLevel("level_1-1");
-		TapWorld(-4.2f, 0);
-		Running.Wait(3f);
-		Assert.True(menuScript.menuInstance.isLevelOver);
-	}
-
 	[Fact]
 	public void ProgressOutlivesARestartOfTheGame()
 	{
 		Start();
-		PlayLevelOne();
+		StartLevel("level_1-1");
+		CatchAllOnLevelOne();
 		Start(false);
 		Assert.Equal(2, levelScript.levelInstance.maxLevel);
 		Assert.Equal(1, levelScript.levelInstance.bestCyg[1]);
@@ -69,13 +62,9 @@ public class SaveTests
 	public void LevelEndSavesTheBestsOfThatLevelOnly()
 	{
 		Start();
-		Load("level_1-1");
+		StartLevel("level_1-1");
 		levelScript.levelInstance.bestCyg[7] = 9;
-		Running.Wait(0.1f);
-		TapWorld(0, -2f);
-		Running.Wait(0.6f);
-		TapWorld(-4.2f, 0);
-		Running.Wait(3f);
+		CatchAllOnLevelOne();
 		SaveLoad.Load();
 		Assert.Equal(1, SaveData.saveCyg[1]);
 		Assert.Equal(0, SaveData.saveCyg[7]);
