@@ -30,7 +30,8 @@ namespace Host
 			foreach (string name in new[] { "menuGUI", "fbGUI", "cgGUI", "addGUI", "iapGUI", "timeGUI", "trophGUI", "slideGUI", "xGUI", "tickGUI", "selGUI", "selGUI2" })
 				skins[name] = new GUISkin { name = name };
 			ripple = Prefab("ripple", "ripple");
-			ripple.AddComponent<CircleCollider2D>().radius = 1f;
+			CircleCollider2D rippleCollider = ripple.AddComponent<CircleCollider2D>();
+			rippleCollider.radius = 1f; rippleCollider.isTrigger = false;
 			ripple.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 			ripple.AddComponent<rippleScript>();
 			ribbonRed = Prefab("ribbon_red");
@@ -207,7 +208,8 @@ namespace Host
 		static GameObject Cygnet(int number, float x, float y, bool moving)
 		{
 			GameObject cygnet = Sprite("cygnet_" + number, x, y, "goal");
-			cygnet.AddComponent<CircleCollider2D>().radius = 0.25f;
+			CircleCollider2D collider = cygnet.AddComponent<CircleCollider2D>();
+			collider.radius = 0.25f; collider.isTrigger = !moving;
 			cygnet.AddComponent<followScript>().isMover = moving;
 			if (moving)
 			{

@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics as the scripts use it: 2D and 3D bodies moved by velocity, forces
-// and drag, 2D trigger messages for overlapping colliders, and a raycast against 3D boxes.
-// No solid contact response is simulated.
+// and drag, 2D trigger messages for overlapping colliders, the plainest contact response between
+// two colliders that are not triggers, and a raycast against 3D boxes.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,7 +21,11 @@ namespace UnityEngine
 		public void AddForce(Vector3 f) { force = force + f; }
 	}
 
-	public class Collider2D : Behaviour { }
+	// A trigger unless set otherwise, so that every collider the scenes make stays one.
+	public class Collider2D : Behaviour
+	{
+		public bool isTrigger = true;
+	}
 
 	public sealed class CircleCollider2D : Collider2D
 	{
@@ -115,7 +119,8 @@ namespace UnityEngine
 				{
 					Collider2D a = colliders[i], b = colliders[j];
 					if (a.go == b.go || (a.rigidbody2D == null && b.rigidbody2D == null) || ignored.Contains(Key(a, b)) || !Overlap(a, b)) continue;
-					now.Add(Key(a, b));
+					if (a.isTrigger || b.isTrigger) now.Add(Key(a, b));
+					else Separate(a, b);
 				}
 			HashSet<(Collider2D, Collider2D)> before = touching;
 			touching = now;
@@ -153,6 +158,28 @@ namespace UnityEngine
 			}
 			Vector2 ha = Half((BoxCollider2D)a), hb = Half((BoxCollider2D)b);
 			return Mathf.Abs(pa.x - pb.x) < ha.x + hb.x && Mathf.Abs(pa.y - pb.y) < ha.y + hb.y;
+		}
+
+		// Moves the bodies apart along the line between the centres, shared when both have one, until
+		// they no longer overlap; each loses the part of its velocity into the other. Only circles are
+		// not triggers in the scenes.
+		static void Separate(Collider2D a, Collider2D b)
+		{
+			Vector2 line = b.transform.position - a.transform.position;
+			float distance = line.magnitude;
+			Vector2 d = distance > 0 ? line * (1f / distance) : new Vector2(1, 0);
+			float depth = Radius((CircleCollider2D)a) + Radius((CircleCollider2D)b) - distance;
+			Rigidbody2D ra = a.rigidbody2D, rb = b.rigidbody2D;
+			float share = ra != null && rb != null ? 0.5f : 1f;
+			if (ra != null) Push(ra, d * -1f, depth * share);
+			if (rb != null) Push(rb, d, depth * share);
+		}
+
+		static void Push(Rigidbody2D body, Vector2 away, float by)
+		{
+			body.transform.position = body.transform.position + (Vector3)(away * by);
+			float into = body.velocity.x * away.x + body.velocity.y * away.y;
+			if (into < 0) body.velocity = body.velocity - away * into;
 		}
 
 		static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
