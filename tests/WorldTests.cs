@@ -167,37 +167,46 @@ public class WorldTests
 		Assert.Equal(2, Loads("level_3-20"));
 	}
 
-	// bonus_1 with all but one cygnet swum into the level box; the last one caught or lost.
-	static void BonusEnd(bool lastCaught)
-	{
-		StartLevel("bonus_1");
-		Vector3 box = Find("levelBox").transform.position;
-		for (int i = 1; i < 8; i++)
-		{
-			Find("cygnet_" + i).transform.position = box;
-			Running.Wait(0.04f);
-		}
-		Assert.Equal(7, menuScript.menuInstance.bonusNum);
-		Find(lastCaught ? "swan" : "cygnet_8").transform.position = lastCaught ? Find("cygnet_8").transform.position : box;
-		Running.Wait(0.1f);
-	}
-
 	[Fact]
 	public void BonusLevelEndsWhenCaughtAndLostMakeAllCompleteOnACatch()
 	{
 		Start();
-		BonusEnd(true);
+		StartLevel("bonus_1");
+		for (int i = 1; i < 8; i++)
+		{
+			Find("cygnet_" + i).transform.position = Find("levelBox").transform.position;
+			Running.Wait(0.04f);
+		}
+		Assert.Equal(7, menuScript.menuInstance.bonusNum);
+		Find("swan").transform.position = Find("cygnet_8").transform.position;
+		Running.Wait(0.1f);
 		Assert.True(menuScript.menuInstance.bonOver);
 		Running.Wait(4f);
 		Assert.True(menuScript.menuInstance.isLevelOver);
 		Assert.Equal(8, levelScript.levelInstance.bestCyg[61]);
 	}
 
+	// Seven caught, then taps just behind the last cygnet, each while it is slow and on screen,
+	// push it into the level box.
 	[Fact]
-	public void BonusLevelRestartsWhenTheLastCygnetIsLost()
+	public void BonusLevelRestartsWhenRipplesPushTheLastCygnetIntoTheLevelBox()
 	{
 		Start();
-		BonusEnd(false);
+		StartLevel("bonus_1");
+		for (int i = 1; i < 8; i++)
+		{
+			Find("cygnet_" + i).transform.position = Find("swan").transform.position;
+			Running.Wait(0.04f);
+		}
+		GameObject last = Find("cygnet_8");
+		for (int taps = 0; taps < 10 && !playerScript.isDead; taps++)
+		{
+			for (int i = 0; i < 150 && (last.GetComponent<Rigidbody2D>().velocity.magnitude > 0.5f || Mathf.Abs(last.transform.position.y) > 2.5f); i++)
+				Running.Wait(Player.Step);
+			TapWorld(last.transform.position.x - 0.35f, last.transform.position.y);
+			Running.Wait(1f);
+		}
+		Assert.Equal(8, menuScript.menuInstance.bonusNum);
 		Assert.True(playerScript.isDead);
 		Running.Wait(6f);
 		Assert.Equal(2, Loads("bonus_1"));
