@@ -167,17 +167,24 @@ public class WorldTests
 		Assert.Equal(2, Loads("level_3-20"));
 	}
 
+	// bonus_1 in play with cygnets 1 to 7 moved one at a time onto the named object: the level box
+	// (lost) or the swan (caught).
+	static void BonusWithSevenOn(string place)
+	{
+		StartLevel("bonus_1");
+		for (int i = 1; i < 8; i++)
+		{
+			Find("cygnet_" + i).transform.position = Find(place).transform.position;
+			Running.Wait(0.04f);
+		}
+		Assert.Equal(7, menuScript.menuInstance.bonusNum);
+	}
+
 	[Fact]
 	public void BonusLevelEndsWhenCaughtAndLostMakeAllCompleteOnACatch()
 	{
 		Start();
-		StartLevel("bonus_1");
-		for (int i = 1; i < 8; i++)
-		{
-			Find("cygnet_" + i).transform.position = Find("levelBox").transform.position;
-			Running.Wait(0.04f);
-		}
-		Assert.Equal(7, menuScript.menuInstance.bonusNum);
+		BonusWithSevenOn("levelBox");
 		Find("swan").transform.position = Find("cygnet_8").transform.position;
 		Running.Wait(0.1f);
 		Assert.True(menuScript.menuInstance.bonOver);
@@ -192,16 +199,11 @@ public class WorldTests
 	public void BonusLevelRestartsWhenRipplesPushTheLastCygnetIntoTheLevelBox()
 	{
 		Start();
-		StartLevel("bonus_1");
-		for (int i = 1; i < 8; i++)
-		{
-			Find("cygnet_" + i).transform.position = Find("swan").transform.position;
-			Running.Wait(0.04f);
-		}
+		BonusWithSevenOn("swan");
 		GameObject last = Find("cygnet_8");
 		for (int taps = 0; taps < 10 && !playerScript.isDead; taps++)
 		{
-			for (int i = 0; i < 150 && (last.GetComponent<Rigidbody2D>().velocity.magnitude > 0.5f || Mathf.Abs(last.transform.position.y) > 2.5f); i++)
+			for (int i = 0; i < 150 && (Velocity("cygnet_8").magnitude > 0.5f || Mathf.Abs(last.transform.position.y) > 2.5f); i++)
 				Running.Wait(Player.Step);
 			TapWorld(last.transform.position.x - 0.35f, last.transform.position.y);
 			Running.Wait(1f);
