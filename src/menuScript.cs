@@ -1679,9 +1679,9 @@ public class menuScript : MonoBehaviour
 				randPos = new Vector3(7,randHeight,2);
 			}
 
-		Instantiate(spawnOb, randPos ,transform.rotation);
+		GameObject newOb = Instantiate(spawnOb, randPos ,transform.rotation) as GameObject;
 
-		shrinkScript tempShrink = spawnOb.GetComponent<shrinkScript>();
+		shrinkScript tempShrink = newOb.GetComponent<shrinkScript>();
 
 		if(randOb == 0)
 		{
@@ -1848,9 +1848,9 @@ public class menuScript : MonoBehaviour
 			randPos = new Vector3(7,randHeight,2);
 		}
 		
-		Instantiate(spawnOb, randPos ,transform.rotation);
+		GameObject newOb = Instantiate(spawnOb, randPos ,transform.rotation) as GameObject;
 		
-		shrinkScript tempShrink = spawnOb.GetComponent<shrinkScript>();
+		shrinkScript tempShrink = newOb.GetComponent<shrinkScript>();
 		
 		if(randOb == 0)
 		{
@@ -1875,13 +1875,13 @@ public class menuScript : MonoBehaviour
 		float randHeight = Random.Range(15.1f,18.1f);
 		if(randPlant == 0)	
 		{							
-			Instantiate(plant1, new Vector3(randHeight,-3.3f,10),transform.rotation);
-			tempPlant = plant1.GetComponent<shrinkScript>();
+			GameObject newPlant = Instantiate(plant1, new Vector3(randHeight,-3.3f,10),transform.rotation) as GameObject;
+			tempPlant = newPlant.GetComponent<shrinkScript>();
 		} 
 		else if (randPlant == 1)
 		{
-			Instantiate(plant2, new Vector3(randHeight/2,-3.3f,10),transform.rotation);
-			tempPlant = plant2.GetComponent<shrinkScript>();
+			GameObject newPlant = Instantiate(plant2, new Vector3(randHeight/2,-3.3f,10),transform.rotation) as GameObject;
+			tempPlant = newPlant.GetComponent<shrinkScript>();
 		}
 		tempPlant.isObMovingUp = true;
 	}

@@ -116,8 +116,12 @@ public class WorldTests
 		Assert.True(aodh.transform.position.x > 15f);
 		Assert.Contains(Player.Objects, o => o.name.StartsWith("rock") && o.name.EndsWith("(Clone)"));
 		Assert.Contains(Player.Objects, o => o.name.StartsWith("plant") && o.name.EndsWith("(Clone)"));
+		GameObject[] rocks = Player.Objects.Where(o => o.name.StartsWith("rock") && o.name.EndsWith("(Clone)")).ToArray();
+		Vector3[] was = rocks.Select(o => o.transform.position).ToArray();
+		game.Wait(0.5f);
+		Assert.All(rocks.Zip(was), rock => Assert.NotEqual(rock.Second, rock.First.transform.position));
 		Assert.False(aodh.GetComponent<menuPlayerScript>().enabled);
-		game.Wait(28f);
+		game.Wait(27.5f);
 		Assert.False(playerScript.isDead);
 		Assert.True(aodh.GetComponent<menuPlayerScript>().enabled);
 		for (int wait = 0; wait < 300 && aodh.transform.position.x > 4f; wait++) game.Wait(0.1f);
