@@ -255,53 +255,53 @@ public class spawnScript : MonoBehaviour {
 			
 		pos = new Vector3(pos1, pos2, 10.0f);
 			
-		Instantiate(backBubble, pos, rot);
+		GameObject newLeaf = Instantiate(backBubble, pos, rot) as GameObject;
 		
 		//for either current bubbles or regular bubbles, assign them to their respective
 			//areas of speed control
 		if(!isStopping) {
 		
-			backBubble.GetComponent<leafScript>().curNum = 0;
+			newLeaf.GetComponent<leafScript>().curNum = 0;
 		
 		}//end if
 		else if(tag == "current1") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 1;
+			newLeaf.GetComponent<leafScript>().curNum = 1;
 	
 		}//end elif
 		else if(tag == "current2") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 2;
+			newLeaf.GetComponent<leafScript>().curNum = 2;
 	
 		}//end elif
 		else if(tag == "current3") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 3;
+			newLeaf.GetComponent<leafScript>().curNum = 3;
 	
 		}//end elif
 		else if(tag == "current4") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 4;
+			newLeaf.GetComponent<leafScript>().curNum = 4;
 	
 		}//end elif
 		else if(tag == "current5") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 5;
+			newLeaf.GetComponent<leafScript>().curNum = 5;
 	
 		}//end elif
 		else if(tag == "current6") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 6;
+			newLeaf.GetComponent<leafScript>().curNum = 6;
 	
 		}//end elif
 		else if(tag == "current7") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 7;
+			newLeaf.GetComponent<leafScript>().curNum = 7;
 	
 		}//end elif
 		else if(tag == "current8") {
 			
-			backBubble.GetComponent<leafScript>().curNum = 8;
+			newLeaf.GetComponent<leafScript>().curNum = 8;
 	
 		}//end elif
 		

@@ -32,6 +32,7 @@ public class WorldTests
 		Game game = Start();
 		Load("level_2-10");
 		BoxCollider2D current = Find("current").GetComponent<BoxCollider2D>();
+		Assert.Equal(2, Find("current_leaf(Clone)").GetComponent<leafScript>().curNum);
 		Assert.True(menuScript.menuInstance.isCur2Move && current.enabled);
 		game.Wait(3.1f);
 		Assert.False(menuScript.menuInstance.isCur2Move || current.enabled);
