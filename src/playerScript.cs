@@ -331,7 +331,7 @@ public class playerScript : MonoBehaviour {
 					else if(Application.loadedLevelName == "tutorial_7"){
 						AutoFade.LoadLevel("level_3-1",3.0f,2.5f,Color.black);
 					}
-					else{
+					else if(Application.loadedLevel < Application.levelCount-1){
 						AutoFade.LoadLevel(Application.loadedLevel+1,2.0f,1.5f,Color.black);
 					}
 				}

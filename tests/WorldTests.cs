@@ -196,6 +196,16 @@ public class WorldTests
 		Running.Wait(4f);
 		Assert.True(menuScript.menuInstance.isLevelOver);
 		Assert.Equal(8, levelScript.levelInstance.bestCyg[61]);
+		// The last scene of the build, all caught while its card is still up: no scene after it to load.
+		Load("bonus_5");
+		foreach (GameObject cygnet in GameObject.FindGameObjectsWithTag("goal"))
+		{
+			cygnet.transform.position = Find("swan").transform.position;
+			Running.Wait(0.04f);
+		}
+		Running.Wait(4f);
+		Assert.Equal("bonus_5", Application.loadedLevelName);
+		Assert.Equal(levelScript.levelInstance.allCyg[65], levelScript.levelInstance.bestCyg[65]);
 	}
 
 	// Seven caught, then taps just behind the last cygnet, each while it is slow and on screen,
