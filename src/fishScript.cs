@@ -49,7 +49,6 @@ public class fishScript : MonoBehaviour {
 				moveDown = Random.Range (1, 3) * 2 - 3;
 			}
 			moveSpeed = Random.Range(10, 25);
-			moveAngle = new Vector2(moveDir*moveSpeed*10, moveDown*moveUp*10.0f);
 			
 			if (transform.position.x < -3.5f) {
 				moveDir = 1.0f;
@@ -58,6 +57,7 @@ public class fishScript : MonoBehaviour {
 			} else {
 				moveDir = Random.Range (1, 3) * 2 - 3;
 			}
+			moveAngle = new Vector2(moveDir*moveSpeed*10, moveDown*moveUp*10.0f);
 			moveUp = Random.Range (10, 25);
 			
 			rigidbody2D.AddForce (moveAngle);

@@ -79,10 +79,6 @@ public class menuPlayerScript : MonoBehaviour {
 			
 			moveSpeed = Random.Range(10,25);
 			
-			//have a set force applied to the player to make them move
-			moveAngle = new Vector2(moveDir * moveSpeed * 8 * moveBrake,
-				moveDown * moveUp * 8 * moveBrake);
-			
 			if(transform.position.x < 0.3f) {
 			
 				moveDir = 1.0f;
@@ -98,6 +94,10 @@ public class menuPlayerScript : MonoBehaviour {
 				moveDir = Random.Range(1,3) * 2 - 3;
 			
 			}//end else
+			
+			//have a set force applied to the player to make them move
+			moveAngle = new Vector2(moveDir * moveSpeed * 8 * moveBrake,
+				moveDown * moveUp * 8 * moveBrake);
 			
 			moveUp = Random.Range(10,25);
 			
