@@ -12,12 +12,14 @@ public class SaveLoad {
 
 		// The save data is held in static fields that are updated where the data is set
 
-		Stream stream = File.Open(filePath, FileMode.Create); //Create will override/create new savefile
-		BinaryFormatter bformatter = new BinaryFormatter();
-		bformatter.Binder = new VersionDeserializationBinder();
+		using (Stream stream = File.Open(filePath, FileMode.Create)) //Create will override/create new savefile
+		{
+			BinaryFormatter bformatter = new BinaryFormatter();
+			bformatter.Binder = new VersionDeserializationBinder();
 
-		bformatter.Serialize(stream, saveData);
-		stream.Close();
+			bformatter.Serialize(stream, saveData);
+			stream.Close();
+		}
 	}
 
 	public static void Load() { Load(currentFilePath); }
@@ -27,12 +29,14 @@ public class SaveLoad {
 			// Open:
 			SaveData saveData = new SaveData();
 
-			Stream stream = File.Open(filePath, FileMode.Open);
-			BinaryFormatter bformatter = new BinaryFormatter();
+			using (Stream stream = File.Open(filePath, FileMode.Open))
+			{
+				BinaryFormatter bformatter = new BinaryFormatter();
 
-			bformatter.Binder = new VersionDeserializationBinder();
-			saveData = (SaveData) bformatter.Deserialize(stream);
-			stream.Close();
+				bformatter.Binder = new VersionDeserializationBinder();
+				saveData = (SaveData) bformatter.Deserialize(stream);
+				stream.Close();
+			}
 		} else {
 			SaveData.saveCounts.Clear ();
 			SaveData.saveTimes.Clear ();
