@@ -253,7 +253,8 @@ public class playerScript : MonoBehaviour {
 							menuScript.menuInstance.isGreenActive = true;
 						}
 						else if(levelScript.levelInstance.bestCounts[menuScript.menuInstance.levelNumber] <= levelScript.levelInstance.tapCounts[menuScript.menuInstance.levelNumber] && levelScript.levelInstance.bestCounts[menuScript.menuInstance.levelNumber] > inputScript.tapCount){
-							menuScript.menuInstance.greenText = "Already earned, new record "+subTag;
+							resultCount = levelScript.levelInstance.bestCounts[menuScript.menuInstance.levelNumber] - inputScript.tapCount;
+							menuScript.menuInstance.greenText = "Already earned, new record by "+resultCount+(resultCount == 1 ? " tap" : " taps");
 							menuScript.menuInstance.isGreenActive = true;
 						}
 						else if(levelScript.levelInstance.bestCounts[menuScript.menuInstance.levelNumber] > levelScript.levelInstance.tapCounts[menuScript.menuInstance.levelNumber] && levelScript.levelInstance.tapCounts[menuScript.menuInstance.levelNumber] >= inputScript.tapCount){

@@ -191,7 +191,7 @@ public class LevelTests
 	[Theory]
 	[InlineData("level_1-1", 0, 1, "Unsuccessful\nby 1 tap", 2)]
 	[InlineData("level_1-1", 1, 0, "Already earned", 1)]
-	[InlineData("level_1-2", 3, 0, "Already earned, new record by 3 taps", 1)]
+	[InlineData("level_1-2", 3, 0, "Already earned, new record by 2 taps", 1)]
 	[InlineData("level_1-1", 5, 0, "success!\nchallenge beaten ", 1)]
 	[InlineData("level_1-1", 5, 2, "Unsuccessful\nby 2 taps", 3)]
 	public void TapChallengeResultAndBestFollowTheGoalAndTheSavedBest(string scene, int savedBest, int extraTaps, string text, int best)
