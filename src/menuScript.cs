@@ -1927,7 +1927,7 @@ public class menuScript : MonoBehaviour
 
 			}
 		}
-		else if(startCyg > 5 && startCyg < 50 )
+		else if(startCyg >= 5 && startCyg < 50 )
 		{
 			if(count >= 50)
 			{
@@ -1935,21 +1935,21 @@ public class menuScript : MonoBehaviour
 				
 			}			
 		}
-		else if(startCyg > 50 && startCyg < 100 )
+		else if(startCyg >= 50 && startCyg < 100 )
 		{
 			if(count >= 100)
 			{
 				GPG.gpg_instance.UnlockAcheivement("ripple_100");
 			}			
 		}
-		else if(startCyg > 100 && startCyg < 150 )
+		else if(startCyg >= 100 && startCyg < 150 )
 		{
 			if(count >= 150)
 			{
 				GPG.gpg_instance.UnlockAcheivement("ripple_150");
 			}			
 		}
-		else if(startCyg > 150 && startCyg < 210 )
+		else if(startCyg >= 150 && startCyg < 210 )
 		{
 			if(count >= 210)
 			{
