@@ -1,5 +1,6 @@
 // Jobs 19-25: currents, ice, moving things, the chase levels, the black swan, the bonus levels and
 // the splash effect.
+using System.Collections.Generic;
 using System.Linq;
 using Host;
 using UnityEngine;
@@ -115,9 +116,9 @@ public class WorldTests
 		GameObject aodh = Find("cygnet_1");
 		game.Wait(15f);
 		Assert.True(aodh.transform.position.x > 15f);
-		Assert.Contains(Player.Objects, o => o.name.StartsWith("rock") && o.name.EndsWith("(Clone)"));
-		Assert.Contains(Player.Objects, o => o.name.StartsWith("plant") && o.name.EndsWith("(Clone)"));
 		GameObject[] rocks = Player.Objects.Where(o => o.name.StartsWith("rock") && o.name.EndsWith("(Clone)")).ToArray();
+		Assert.NotEmpty(rocks);
+		Assert.Contains(Player.Objects, o => o.name.StartsWith("plant") && o.name.EndsWith("(Clone)"));
 		Vector3[] was = rocks.Select(o => o.transform.position).ToArray();
 		game.Wait(0.5f);
 		Assert.All(rocks.Zip(was), rock => Assert.NotEqual(rock.Second, rock.First.transform.position));
@@ -172,16 +173,21 @@ public class WorldTests
 		Assert.Equal(2, Loads("level_3-20"));
 	}
 
-	// bonus_1 in play with cygnets 1 to 7 moved one at a time onto the named object: the level box
-	// (lost) or the swan (caught).
+	// Cygnets moved one at a time onto the named object: the level box (lost) or the swan (caught).
+	static void MoveOnto(string place, IEnumerable<GameObject> cygnets)
+	{
+		foreach (GameObject cygnet in cygnets)
+		{
+			cygnet.transform.position = Find(place).transform.position;
+			Running.Wait(0.04f);
+		}
+	}
+
+	// bonus_1 in play with cygnets 1 to 7 moved onto the named object.
 	static void BonusWithSevenOn(string place)
 	{
 		StartLevel("bonus_1");
-		for (int i = 1; i < 8; i++)
-		{
-			Find("cygnet_" + i).transform.position = Find(place).transform.position;
-			Running.Wait(0.04f);
-		}
+		MoveOnto(place, Enumerable.Range(1, 7).Select(i => Find("cygnet_" + i)));
 		Assert.Equal(7, menuScript.menuInstance.bonusNum);
 	}
 
@@ -198,11 +204,7 @@ public class WorldTests
 		Assert.Equal(8, levelScript.levelInstance.bestCyg[61]);
 		// The last scene of the build, all caught while its card is still up: no scene after it to load.
 		Load("bonus_5");
-		foreach (GameObject cygnet in GameObject.FindGameObjectsWithTag("goal"))
-		{
-			cygnet.transform.position = Find("swan").transform.position;
-			Running.Wait(0.04f);
-		}
+		MoveOnto("swan", GameObject.FindGameObjectsWithTag("goal"));
 		Running.Wait(4f);
 		Assert.Equal("bonus_5", Application.loadedLevelName);
 		Assert.Equal(levelScript.levelInstance.allCyg[65], levelScript.levelInstance.bestCyg[65]);
