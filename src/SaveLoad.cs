@@ -44,7 +44,7 @@ public class SaveLoad {
 			for (int i = 0; i < 66; i++) {
 				SaveData.saveCounts.Add (0);
 				SaveData.saveCyg.Add (0);
-				SaveData.saveTimes.Add ((float)0);
+				SaveData.saveTimes.Add (0f);
 			}
 			SaveData.scoreLevel = 0;
 			SaveData.isG1Unlock = false;

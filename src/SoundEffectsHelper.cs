@@ -45,7 +45,7 @@ public class SoundEffectsHelper : MonoBehaviour
 	
 	private void MakeSound(AudioClip originalClip, float vol)
 	{
-		Vector3 vol3D = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, (float)vol);
+		Vector3 vol3D = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, vol);
 		AudioSource.PlayClipAtPoint(originalClip, vol3D);
 	}
 }

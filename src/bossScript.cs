@@ -38,7 +38,7 @@ public class bossScript : MonoBehaviour {
 			}
 		}
 		if (timer >= 1.8f && lives > 0) {
-			moveAngle = (Vector2) Vector3.Normalize(playerHit.transform.position - transform.position);
+			moveAngle = Vector3.Normalize(playerHit.transform.position - transform.position);
 			rigidbody2D.AddForce(moveAngle * speed);
 			moveOnce = false;
 			timer = 0.0f;
