@@ -4,7 +4,7 @@ public class iceScript : MonoBehaviour {
 
 	Vector3 shrink;
 	SpriteRenderer ice;
-	Transform temp1;
+	Transform iceChild;
 	bool doOnce;
 	float shrinkRate = 0.005f;
 	
@@ -12,7 +12,7 @@ public class iceScript : MonoBehaviour {
 
 	void Start() {
 		ice = GetComponent<SpriteRenderer>();
-		temp1 = transform.GetChild(0);
+		iceChild = transform.GetChild(0);
 	}
 	void Update () {
 		// self explanitory. a level 4 feature.
@@ -25,7 +25,7 @@ public class iceScript : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 			if (!doOnce) {
-				temp1.gameObject.SetActive(false);
+				iceChild.gameObject.SetActive(false);
 				doOnce = true;
 			}
 		}
@@ -38,7 +38,7 @@ public class iceScript : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 			if (!doOnce) {
-				temp1.gameObject.SetActive(false);
+				iceChild.gameObject.SetActive(false);
 				doOnce = true;
 			}
 		}
@@ -51,7 +51,7 @@ public class iceScript : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 			if (!doOnce) {
-				temp1.gameObject.SetActive(false);
+				iceChild.gameObject.SetActive(false);
 				doOnce = true;
 			}
 		}
@@ -64,7 +64,7 @@ public class iceScript : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 			if (!doOnce) {
-				temp1.gameObject.SetActive(false);
+				iceChild.gameObject.SetActive(false);
 				doOnce = true;
 			}
 		}
@@ -77,7 +77,7 @@ public class iceScript : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 			if (!doOnce) {
-				temp1.gameObject.SetActive(false);
+				iceChild.gameObject.SetActive(false);
 				doOnce = true;
 			}
 		}
@@ -90,7 +90,7 @@ public class iceScript : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 			if (!doOnce) {
-				temp1.gameObject.SetActive(false);
+				iceChild.gameObject.SetActive(false);
 				doOnce = true;
 			}
 		}

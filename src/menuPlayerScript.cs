@@ -110,16 +110,16 @@ public class menuPlayerScript : MonoBehaviour {
 		//rotate the swans to face in the direction they're moving
 		if(!moveOnce) {
 		
-			float temp = Mathf.Atan2(moveAngle.y, moveAngle.x) * Mathf.Rad2Deg;	
+			float angle = Mathf.Atan2(moveAngle.y, moveAngle.x) * Mathf.Rad2Deg;	
 			
 			if(!isCyg) {
 			
-				transform.rotation = Quaternion.Euler(new Vector3(0.0f,0.0f,temp + 90.0f));
+				transform.rotation = Quaternion.Euler(new Vector3(0.0f,0.0f,angle + 90.0f));
 				
 			}//end if
 			else {
 			
-				transform.rotation = Quaternion.Euler(new Vector3(0.0f,0.0f,temp));
+				transform.rotation = Quaternion.Euler(new Vector3(0.0f,0.0f,angle));
 			
 			}//end else
 			
