@@ -38,8 +38,8 @@ public class menuScript : MonoBehaviour
 
 	private float scrH;
 	private float scrW;
-	private float scrS;
-	private float scrJ;
+	private float scrX;
+	private float scrY;
 
 	private float GUIadjustX;
 	private float GUIadjustY;
@@ -753,50 +753,50 @@ public class menuScript : MonoBehaviour
 		scrW = Screen.width/GUIadjustX; 
 		scrH = Screen.height/GUIadjustY;
 		
-		scrS = (Screen.width - scrW)/2;
-		scrJ = (Screen.height - scrH)/2;
+		scrX = (Screen.width - scrW)/2;
+		scrY = (Screen.height - scrH)/2;
 
 		
-		centreRect = new Rect (scrW/2 - 1.5f *titleLabelW/2 + scrS, scrH/2 - 1.5f * titleLabelH/2 + scrJ, titleLabelW*1.5f, titleLabelH*1.5f);
-		bottomCentreRect = new Rect (scrW/2 - titleLabelW + scrS, 15*scrH/16 - titleLabelH/2 + scrJ, titleLabelW*2, titleLabelH);
+		centreRect = new Rect (scrW/2 - 1.5f *titleLabelW/2 + scrX, scrH/2 - 1.5f * titleLabelH/2 + scrY, titleLabelW*1.5f, titleLabelH*1.5f);
+		bottomCentreRect = new Rect (scrW/2 - titleLabelW + scrX, 15*scrH/16 - titleLabelH/2 + scrY, titleLabelW*2, titleLabelH);
 
-		topCentreRect = new Rect (scrW/2 - titleLabelW + scrS, 1f*scrH/8 - titleLabelH/2 + scrJ, titleLabelW*2, titleLabelH);
-		lessTopCentreRect = new Rect (scrW/2 - titleLabelW + scrS, 1.75f*scrH/8 - titleLabelH/2 + scrJ, titleLabelW*2, titleLabelH);
+		topCentreRect = new Rect (scrW/2 - titleLabelW + scrX, 1f*scrH/8 - titleLabelH/2 + scrY, titleLabelW*2, titleLabelH);
+		lessTopCentreRect = new Rect (scrW/2 - titleLabelW + scrX, 1.75f*scrH/8 - titleLabelH/2 + scrY, titleLabelW*2, titleLabelH);
 
 
-		boxRect = new Rect (14.5f*scrW/16 - titleLabelW/6 + scrS, 0.6f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/3, titleLabelH/3);
+		boxRect = new Rect (14.5f*scrW/16 - titleLabelW/6 + scrX, 0.6f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/3, titleLabelH/3);
 
-		addButton2 = new Rect (1f*scrW/16 - titleLabelW/12 + scrS,0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
+		addButton2 = new Rect (1f*scrW/16 - titleLabelW/12 + scrX,0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
 
-		redRect = new Rect(1.10f*scrW/2 - titleLabelW/2+ scrS, 1.35f*scrH/4 - titleLabelH/2 + scrJ, titleLabelW, titleLabelH);
-		greenRect = new Rect(1.10f*scrW/2 - titleLabelW/2+ scrS, 2.25f*scrH/4 - titleLabelH/2 + scrJ, titleLabelW, titleLabelH);
-		blueRect = new Rect(1.10f*scrW/2 - titleLabelW/2+ scrS, 3.15f*scrH/4 - titleLabelH/2 + scrJ, titleLabelW, titleLabelH);
+		redRect = new Rect(1.10f*scrW/2 - titleLabelW/2+ scrX, 1.35f*scrH/4 - titleLabelH/2 + scrY, titleLabelW, titleLabelH);
+		greenRect = new Rect(1.10f*scrW/2 - titleLabelW/2+ scrX, 2.25f*scrH/4 - titleLabelH/2 + scrY, titleLabelW, titleLabelH);
+		blueRect = new Rect(1.10f*scrW/2 - titleLabelW/2+ scrX, 3.15f*scrH/4 - titleLabelH/2 + scrY, titleLabelW, titleLabelH);
 		
-		topRightRect = new Rect (15.5f*scrW/16 - titleLabelW/4 + scrS, 0.5f*scrH/8 - titleLabelH/4 + scrJ, titleLabelW/2, titleLabelH/2);
-		trophBut = new Rect (12f*scrW/16 - titleLabelW/14 + scrS, 0.75f*scrH/8 - titleLabelH/10.5f + scrJ, titleLabelW/7, titleLabelH/5.25f);
+		topRightRect = new Rect (15.5f*scrW/16 - titleLabelW/4 + scrX, 0.5f*scrH/8 - titleLabelH/4 + scrY, titleLabelW/2, titleLabelH/2);
+		trophBut = new Rect (12f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
 		
-		iapButton = new Rect (15f*scrW/16 - titleLabelW/14 + scrS, 0.75f*scrH/8 - titleLabelH/10.5f + scrJ, titleLabelW/7, titleLabelH/5.25f);
-		cgButton = new Rect (13.5f*scrW/16 - titleLabelW/14 + scrS, 0.75f*scrH/8 - titleLabelH/10.5f + scrJ, titleLabelW/7, titleLabelH/5.25f);
+		iapButton = new Rect (15f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
+		cgButton = new Rect (13.5f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
 
-		addButton = new Rect (7f*scrW/16 - titleLabelW/12 + scrS,0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
-		timeButton = new Rect (9f*scrW/16 - titleLabelW/12 + scrS, 0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
-		addLabel = new Rect (7f*scrW/16 - titleLabelW/8 + scrS, 1.5f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/4, titleLabelH/4.5f);
-		timeLabel = new Rect (9f*scrW/16 - titleLabelW/8 + scrS, 1.5f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/4, titleLabelH/4.5f);
+		addButton = new Rect (7f*scrW/16 - titleLabelW/12 + scrX,0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
+		timeButton = new Rect (9f*scrW/16 - titleLabelW/12 + scrX, 0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
+		addLabel = new Rect (7f*scrW/16 - titleLabelW/8 + scrX, 1.5f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/4, titleLabelH/4.5f);
+		timeLabel = new Rect (9f*scrW/16 - titleLabelW/8 + scrX, 1.5f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/4, titleLabelH/4.5f);
 		
-		nextButton = new Rect (14.5f*scrW/16 - titleLabelW/12 + scrS, 0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
-		nextLabel = new Rect (14.5f*scrW/16 - titleLabelW/8 + scrS, 1.5f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/4, titleLabelH/4.5f);
+		nextButton = new Rect (14.5f*scrW/16 - titleLabelW/12 + scrX, 0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
+		nextLabel = new Rect (14.5f*scrW/16 - titleLabelW/8 + scrX, 1.5f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/4, titleLabelH/4.5f);
 
-		winButton1 = new Rect (6f*scrW/16 - titleLabelW/12 + scrS,0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
-		winLabel1 = new Rect (6f*scrW/16 - titleLabelW/8 + scrS, 1.5f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/4, titleLabelH/4.5f);
+		winButton1 = new Rect (6f*scrW/16 - titleLabelW/12 + scrX,0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
+		winLabel1 = new Rect (6f*scrW/16 - titleLabelW/8 + scrX, 1.5f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/4, titleLabelH/4.5f);
 		
-		winButton2 = new Rect (8f*scrW/16 - titleLabelW/12 + scrS, 0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
-		winLabel2 = new Rect (8f*scrW/16 - titleLabelW/8 + scrS, 1.5f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/4, titleLabelH/4.5f);
+		winButton2 = new Rect (8f*scrW/16 - titleLabelW/12 + scrX, 0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
+		winLabel2 = new Rect (8f*scrW/16 - titleLabelW/8 + scrX, 1.5f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/4, titleLabelH/4.5f);
 
-		winButton3 = new Rect (10f*scrW/16 - titleLabelW/12 + scrS, 0.75f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/6, titleLabelH/4.5f);
-		winLabel3 = new Rect (10f*scrW/16 - titleLabelW/8 + scrS, 1.5f*scrH/8 - titleLabelH/9 + scrJ, titleLabelW/4, titleLabelH/4.5f);
+		winButton3 = new Rect (10f*scrW/16 - titleLabelW/12 + scrX, 0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
+		winLabel3 = new Rect (10f*scrW/16 - titleLabelW/8 + scrX, 1.5f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/4, titleLabelH/4.5f);
 		
-		bottomLeftRect = new Rect (1*scrW/16 - titleLabelW/2 + scrS, 8*scrH/16 - titleLabelH/2 + scrJ, titleLabelW, titleLabelH);
-		bottomRightRect = new Rect (15*scrW/16 - titleLabelW/2 + scrS, 8*scrH/16 - titleLabelH/2 + scrJ, titleLabelW, titleLabelH);
+		bottomLeftRect = new Rect (1*scrW/16 - titleLabelW/2 + scrX, 8*scrH/16 - titleLabelH/2 + scrY, titleLabelW, titleLabelH);
+		bottomRightRect = new Rect (15*scrW/16 - titleLabelW/2 + scrX, 8*scrH/16 - titleLabelH/2 + scrY, titleLabelW, titleLabelH);
 
 	}
 
