@@ -54,7 +54,7 @@ public class menuScript : MonoBehaviour
 	private int guiLabelSize;
 	private int guiTutSize;
 
-	private Rect cgButton;
+	private Rect fbButton;
 	private Rect iapButton;
 	private Rect addButton;
 	private	Rect addLabel;
@@ -776,7 +776,7 @@ public class menuScript : MonoBehaviour
 		trophBut = new Rect (12f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
 		
 		iapButton = new Rect (15f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
-		cgButton = new Rect (13.5f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
+		fbButton = new Rect (13.5f*scrW/16 - titleLabelW/14 + scrX, 0.75f*scrH/8 - titleLabelH/10.5f + scrY, titleLabelW/7, titleLabelH/5.25f);
 
 		addButton = new Rect (7f*scrW/16 - titleLabelW/12 + scrX,0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
 		timeButton = new Rect (9f*scrW/16 - titleLabelW/12 + scrX, 0.75f*scrH/8 - titleLabelH/9 + scrY, titleLabelW/6, titleLabelH/4.5f);
@@ -946,7 +946,7 @@ public class menuScript : MonoBehaviour
 			GUI.Label (bottomCentreRect, "TAP SCREEN TO continue");
 			
 			GUI.skin = fbGUI;
-			if(GUI.Button (cgButton, string.Empty))
+			if(GUI.Button (fbButton, string.Empty))
 			{
 				if(isLooking == false)
 				{
