@@ -8,7 +8,7 @@ namespace GooglePlayGames
         /// <summary>
         /// The current version integer.
         /// </summary>
-        public const int VersionInt = 2321;
+        public const int VersionInt = 0x0911;
 
         /// <summary>
         /// The version string (semantic).
